@@ -10,10 +10,10 @@ namespace NordeVex.Encryption
 	public class Encryption {
 		internal static System.Random Random { get; private set; }
 
-		// WARNING: Change ME!!!! Replace with your own Base64 encoded key and IV.
+		// Base64 encoded 256-bit key and 128-bit IV, generated once for this library.
 		//	         Both the key and IV are required to decrypt.
-		private static string ENC_KEY = "YOUR_BASE64_ENCRYPTION_KEY";
-		private static string ENC_IV = "YOUR_BASE64_ENCRYPTION_IV";
+		private static string ENC_KEY = "rj+XJgLsSDrMt13BRIzlpVEmRL9Tc94Autrn9LHGZFM=";
+		private static string ENC_IV = "whG+tpMMwnvVa0JQ24jr3w==";
 
 		private static RijndaelManaged m_rij = null;
 
