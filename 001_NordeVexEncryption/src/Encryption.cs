@@ -57,7 +57,7 @@ namespace NordeVex.Encryption
 
 		// Hash an input string with SHA1 and return the hash as a Base64 string.
 		protected static string GetSHA1toBase64Hash(string stringToHash) {
-		    var sha1 = new SHA1CryptoServiceProvider();
+			using var sha1 = new SHA1CryptoServiceProvider();
 			byte[] bytes = Encoding.UTF8.GetBytes(stringToHash);
 			
 			byte[] hash = sha1.ComputeHash(bytes);
@@ -149,7 +149,7 @@ namespace NordeVex.Encryption
 				rijAlg.Key = Key;
 				rijAlg.IV = IV;
 			
-				ICryptoTransform encryptor = rijAlg.CreateEncryptor(rijAlg.Key, rijAlg.IV);
+				using ICryptoTransform encryptor = rijAlg.CreateEncryptor(rijAlg.Key, rijAlg.IV);
 
 				using ( MemoryStream msEncrypt = new MemoryStream() ) 
 				{
@@ -163,8 +163,6 @@ namespace NordeVex.Encryption
 						encrypted = msEncrypt.ToArray();
 					}
 				}
-
-				encryptor = null;
 			}
 
 			return encrypted;
@@ -179,7 +177,7 @@ namespace NordeVex.Encryption
 				rijAlg.Key = Key;
 				rijAlg.IV = IV;
 			
-				ICryptoTransform decryptor = rijAlg.CreateDecryptor(rijAlg.Key, rijAlg.IV);
+				using ICryptoTransform decryptor = rijAlg.CreateDecryptor(rijAlg.Key, rijAlg.IV);
 
 				using (MemoryStream msDecrypt = new MemoryStream(cipherText)) 
 				{
@@ -191,8 +189,6 @@ namespace NordeVex.Encryption
 						}
 					}
 				}
-
-				decryptor = null;
 			}
 
 			return plaintext;
