@@ -74,13 +74,13 @@ namespace NordeVex.Encryption
 				return default_value;
 			}
 			
-			string testDecrypt = PlayerPrefs.GetString(key, null);
+			string encryptedValue = PlayerPrefs.GetString(key, null);
 			string result = null;
 
 			try
 			{
-				if(testDecrypt != null)
-					result = DecryptStringFromBytes(StringToByteArray(testDecrypt), m_rij.Key, m_rij.IV);
+				if(encryptedValue != null)
+					result = DecryptStringFromBytes(StringToByteArray(encryptedValue), m_rij.Key, m_rij.IV);
 			}
 			catch(Exception e)
 			{
@@ -110,11 +110,11 @@ namespace NordeVex.Encryption
 
 		public static void WriteEncrypted(string key, string value)
 		{
-			byte[] testEncrypt = null;
+			byte[] encrypted = null;
 
 			try
 			{
-				testEncrypt = EncryptStringToBytes(value, m_rij.Key, m_rij.IV);
+				encrypted = EncryptStringToBytes(value, m_rij.Key, m_rij.IV);
 			}
 			catch
 			{
@@ -123,15 +123,15 @@ namespace NordeVex.Encryption
 				return;
 			}
 
-			value = ByteArrayToString(testEncrypt);
+			value = ByteArrayToString(encrypted);
 
 			PlayerPrefs.SetString(getStringKey(key), value);
 		}
 
 		// Convert Base64 strings to byte array
-		private static byte[] StringToByteArray(string hex)
+		private static byte[] StringToByteArray(string base64)
 		{
-			return Convert.FromBase64String(hex);
+			return Convert.FromBase64String(base64);
 		}
 
 		// Takes byte array back to a string so encrypted value can be stored as a string type
