@@ -46,8 +46,7 @@ namespace NordeVex.Encryption
 				token = string.Empty;
 			}
 			
-			m_game_specific_token = token;
-			m_game_specific_token = "DKGames:" + m_game_specific_token + ":";
+			m_game_specific_token = "DKGames:" + token + ":";
 		}
 
 		protected static string getStringKey(string value)
